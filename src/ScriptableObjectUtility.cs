@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class ScriptableObjectUtility
+{
+    public static void CreateAsset<T>() where T : ScriptableObject
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UIButtonLocalytics : MonoBehaviour {
+	
+	public string eventName = string.Empty;
+
+	void OnClick()
+	{
+		LocalyticsX.tagEvent(eventName);
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class UIButtonShowLeaderboard : MonoBehaviour 
+{
+	void Start () 
+	{
+	
+	}
+	
+	void OnClick()
+	{
+	}
+}

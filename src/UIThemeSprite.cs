@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class UIThemeSprite : MonoBehaviour {
+
+	public Theme.Label	label;
+	public bool			useTargetAlpha = true;
+	public SpriteRenderer target;
+	
+	private void OnEnable () 
+	{
+		ThemeManager.onThemeChanged += UpdateTheme;
+		UpdateTheme();
+	}
+	
+	private void OnDisable()
+	{
+		ThemeManager.onThemeChanged -= UpdateTheme;
+	}
+	
+	private void UpdateTheme () 
+	{
+		if (target == null){
+			target = gameObject.GetComponent<SpriteRenderer>();
+		}
+		
+		if (Theme.current != null)
+		{
+			Color newColor = Theme.current.Get(label);
+			if (useTargetAlpha)
+			{
+				// Alpha is read from the renderer's colour but written to its material, so the two
+				// tints combine.
+				newColor = new Color(newColor.r, newColor.g, newColor.b, target.color.a);
+			}
+			// Accessing material gives this renderer its own material instance.
+			target.material.color = newColor;
+		}
+	}
+}
