@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using Prime31;
 
 public class BillingManager : MonoBehaviour {
 

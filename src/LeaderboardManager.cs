@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameServices;
 
 /// <summary>
 /// All behaviour comes from Manager&lt;LeaderboardManager&gt;; this class adds no members.

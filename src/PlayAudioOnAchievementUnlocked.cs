@@ -1,4 +1,5 @@
 using UnityEngine;
+using Achievement = PlayGameAchievements.Achievement;
 
 public class PlayAudioOnAchievementUnlocked : PlayAudioClip
 {

@@ -61,12 +61,16 @@ public class SoundManager : MonoBehaviour {
 		}
 	}
 	
-	/// <summary>
-	/// Nothing is unsubscribed, so the handlers stay on the static events after the object is
-	/// disabled.
-	/// </summary>
 	private void OnDisable() {
-		
+		GameManager.onGamePlay -= OnGamePlay;
+		GameManager.onGameResume -= OnGameResume;
+		GameManager.onGamePause -= OnGamePause;
+		GameManager.onGameOver -= OnGameOver;
+		GameManager.onEnableMusic -= OnEnableMusic;
+		GameManager.onEnableSound -= OnEnableSound;
+		Player.onJump -= OnJump;
+		Player.onFlip -= OnFlip;
+		PlayGameAchievements.onAchievement -= OnUnlockAchievement;
 	}
 
 	/// <summary>

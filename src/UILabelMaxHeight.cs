@@ -19,7 +19,7 @@ public class UILabelMaxHeight : MonoBehaviour
 
 		if (_label != null)
 		{
-			_label.text = Player.instance.maxHeight.ToString() + "m";
+			_label.text = Player.maxHeight.ToString() + "m";
 		}
 	}
 }

@@ -19,7 +19,7 @@ public class UILabelTotalBackFlips : MonoBehaviour
 		
 		if (_label != null)
 		{
-			_label.text = Player.instance.totalBackFlips.ToString();
+			_label.text = Player.totalBackFlips.ToString();
 		}
 	}
 }

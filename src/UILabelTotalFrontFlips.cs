@@ -19,7 +19,7 @@ public class UILabelTotalFrontFlips : MonoBehaviour
 		
 		if (_label != null)
 		{
-			_label.text = Player.instance.totalFrontFlips.ToString();
+			_label.text = Player.totalFrontFlips.ToString();
 		}
 	}
 }

@@ -1,0 +1,7 @@
+// Stand-in for the Google Play Games plug-in: one score of a leaderboard.
+public class GPGScore
+{
+	public string playerId;
+	public string leaderboardId;
+	public long value;
+}
