@@ -79,7 +79,9 @@ public static class Scene
 	{
 		// Managers
 		GameObject managers = Obj("GameManager");
-		GameManager gameManager = Add<GameManager>(managers);
+		Add<GameManager>(managers);
+		GameObject uiRoot = Obj("UI Root");
+		UIManager ui = Add<UIManager>(Obj("UIManager", uiRoot));
 
 		Level classic = Add<Level>(Obj("Classic"));
 		classic.gameOverMessage = "Wrong landing!";
@@ -130,7 +132,7 @@ public static class Scene
 		zeroScore.gameOverAt = 0;
 
 		GameObject ads = Obj("AdManager");
-		AdManager adManager = Add<AdManager>(ads);
+		Add<AdManager>(ads);
 		HovelAdsHandler hovel = Add<HovelAdsHandler>(ads);
 		hovel.showInterstitialOnStart = true;
 		hovel.showInterstitialOnEscape = true;
@@ -169,7 +171,7 @@ public static class Scene
 		ScaleToObjectDistance shadow = Add<ScaleToObjectDistance>(Obj("Shadow", world));
 		shadow.target = player.transform;
 		Add<InputCursor>(Obj("Cursor", world)).transform.SetX(-3000f);
-		Cloud(world, "Cloud1", 12f);
+		Cloud(world, "Cloud1", 8f);
 		Cloud(world, "Cloud2", 20f);
 
 		GameObject cameraObject = Obj("GameCamera", null, true, "MainCamera");
@@ -215,17 +217,15 @@ public static class Scene
 		themeManager.themes = new List<Theme> { day, night };
 
 		// The menus
-		GameObject uiRoot = Obj("UI Root");
 		UIRoot root = Add<UIRoot>(uiRoot);
-		UIManager ui = Add<UIManager>(Obj("UIManager", uiRoot));
 
-		ui.uiMenu = MainMenu(uiRoot, classic, arcade, timed);
+		ui.uiMenu = MainMenu(uiRoot, soundManager.sfx);
 		ui.uiGameModes = GameModes(uiRoot, classic, arcade, timed);
 		ui.uiGameMain = GameMain(uiRoot, root);
 		ui.uiGameMenu = GameMenu(uiRoot);
 		ui.uiGamePause = GamePause(uiRoot);
 		ui.uiGameOver = GameOver(uiRoot);
-		ui.uiOptions = Options(uiRoot, soundManager.sfx, hovel);
+		ui.uiOptions = Options(uiRoot, hovel);
 		ui.uiSignIn = SignIn(uiRoot, "SignIn", "Sign in to play Arcade and to keep your scores.");
 		ui.uiSignIn2 = SignIn(uiRoot, "SignIn2", "Sign in to keep your scores on the leaderboards.");
 		ui.uiRate = Rate(uiRoot);
@@ -266,7 +266,7 @@ public static class Scene
 		return Obj(name, root, active, "Menu");
 	}
 
-	static GameObject MainMenu(GameObject root, Level classic, Level arcade, Level timed)
+	static GameObject MainMenu(GameObject root, AudioSource sfx)
 	{
 		GameObject menu = Screen(root, "MainMenu", true);
 		UILabel title = Label("Title", menu, "Flip and land!");
@@ -277,7 +277,9 @@ public static class Scene
 		Add<UITextureTheme>(backdrop.gameObject).label = Theme.Label.texture1;
 		UISprite logo = Sprite("Logo", menu, "logo");
 		Add<UIWidgetTheme>(logo.gameObject).label = Theme.Label.color1;
-		Add<UIButtonPlaySound>(PlayButton(menu, "PlayFreestyle", GameManager.GameMode.Classic)).audioClip = Clip("click");
+		UIButtonPlaySound click = Add<UIButtonPlaySound>(PlayButton(menu, "PlayFreestyle", GameManager.GameMode.Classic));
+		click.audioClip = Clip("click");
+		click.audioSource = sfx;
 		PlayButton(menu, "PlayArcade", GameManager.GameMode.Arcade);
 		PlayButton(menu, "PlayTimed", GameManager.GameMode.Timed);
 		ShowMenu(Button("Modes", menu), UIManager.UI.GameModes);
@@ -336,7 +338,7 @@ public static class Scene
 		Add<UIButtonSetLevel>(Button("SelectArcade", modes)).level = arcade;
 		Add<UIButtonSetLevel>(Button("SelectTimed", modes)).level = timed;
 		Action(Button("PlaySelected", modes), UIButtonGameManager.Action.GamePlay);
-		ShowMenu(Button("ModesBack", modes), UIManager.UI.Previous);
+		ShowMenu(Button("ModesBack", modes), UIManager.UI.MainMenu);
 		return modes;
 	}
 
@@ -388,11 +390,11 @@ public static class Scene
 		}
 		ChangeColorOnJumpRating colors = Add<ChangeColorOnJumpRating>(stars);
 		colors.sprites = starSprites;
-		colors.color1 = new Color(0.6f, 0.3f, 0.2f);
-		colors.color2 = new Color(0.7f, 0.7f, 0.7f);
-		colors.color3 = new Color(0.9f, 0.9f, 0.9f);
-		colors.color4 = new Color(1f, 0.85f, 0.3f);
-		colors.color5 = new Color(1f, 0.95f, 0f);
+		colors.color1 = new Color(0.6f, 0.3f, 0.2f, 0f);
+		colors.color2 = new Color(0.7f, 0.7f, 0.7f, 0f);
+		colors.color3 = new Color(0.9f, 0.9f, 0.9f, 0f);
+		colors.color4 = new Color(1f, 0.85f, 0.3f, 0f);
+		colors.color5 = new Color(1f, 0.95f, 0f, 0f);
 		ActivateOnJumpRating great = Add<ActivateOnJumpRating>(Obj("GreatLanding", main));
 		great.rating = 4;
 		great.target = Label("Confetti", main, "* * *").gameObject;
@@ -411,6 +413,10 @@ public static class Scene
 		ArcadeJump(main, "ArcadeLanded", -1);
 		Add<ActivateOnJumpArcade>(Obj("TargetHit", main)).target = Label("TargetHitMessage", main, "Target hit!").gameObject;
 		main.transform.Find("TargetHitMessage").gameObject.SetActive(false);
+		UITweenGameObjectActivate targetHitReset = Add<UITweenGameObjectActivate>(Obj("TargetHitReset", root));
+		targetHitReset.action = UITweenGameObjectActivate.Action.OnGamePlay;
+		targetHitReset.state = false;
+		targetHitReset.target = main.transform.Find("TargetHitMessage").gameObject;
 
 		Add<UILabelGameTime>(Label("GameTime", main).gameObject);
 		UISprite bar = Sprite("TimeBar", main, "bar");
@@ -426,6 +432,19 @@ public static class Scene
 		ActivateOnTimeLimitReached timeUp = Add<ActivateOnTimeLimitReached>(Obj("TimeUpSwitch", main));
 		timeUp.state = true;
 		timeUp.target = Label("TimeUp", main, "Time up!").gameObject;
+		ActivateOnTimeLimitReached barOff = Add<ActivateOnTimeLimitReached>(Obj("TimeBarSwitch", main));
+		barOff.state = false;
+		barOff.target = bar.gameObject;
+
+		UILabel hint = Label("Hint", main, "Hold a flip button in the air!");
+		hint.gameObject.SetActive(false);
+		UITweenGameObjectActivate showHint = Add<UITweenGameObjectActivate>(Obj("HintOnPlay", root));
+		showHint.action = UITweenGameObjectActivate.Action.OnGamePlay;
+		showHint.target = hint.gameObject;
+		UITweenGameObjectActivate hideHint = Add<UITweenGameObjectActivate>(Obj("HintOnPause", root));
+		hideHint.action = UITweenGameObjectActivate.Action.OnGamePause;
+		hideHint.state = false;
+		hideHint.target = hint.gameObject;
 		return main;
 	}
 
@@ -491,7 +510,7 @@ public static class Scene
 		return over;
 	}
 
-	static GameObject Options(GameObject root, AudioSource sfx, AdManagerHandler hovel)
+	static GameObject Options(GameObject root, AdManagerHandler hovel)
 	{
 		GameObject options = Screen(root, "Options");
 		Add<UIButtonMusicActive>(Button("Music", options)).sprite = Sprite("MusicOn", options, "note");

@@ -71,7 +71,8 @@ public class AdManager : Manager<AdManager>
 		GameManager.onGameResume += ShowGameBanner;
 		GameManager.onGamePause += HideBanner;
 		GameManager.onGameQuit += HideBanner;
-		GameManager.onGameOver += OnGameOver;
+		GameManager.onGameOver += HideBanner;
+		GameManager.onAfterGameOver += OnAfterGameOver;
 		GameManager.onAdsRemoved += HideBanner;
 	}
 
@@ -81,7 +82,8 @@ public class AdManager : Manager<AdManager>
 		GameManager.onGameResume -= ShowGameBanner;
 		GameManager.onGamePause -= HideBanner;
 		GameManager.onGameQuit -= HideBanner;
-		GameManager.onGameOver -= OnGameOver;
+		GameManager.onGameOver -= HideBanner;
+		GameManager.onAfterGameOver -= OnAfterGameOver;
 		GameManager.onAdsRemoved -= HideBanner;
 	}
 
@@ -89,6 +91,10 @@ public class AdManager : Manager<AdManager>
 	{
 		timeSinceLastInterstitial += Time.unscaledDeltaTime;
 		timeSinceLastInterstitialAttempt += Time.unscaledDeltaTime;
+		if (isBannerShowing && !CanShowAds())
+		{
+			HideBanner();
+		}
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			ShowInterstitial(handler => handler.showInterstitialOnEscape);
@@ -103,9 +109,11 @@ public class AdManager : Manager<AdManager>
 		}
 	}
 
-	void OnGameOver()
+	/// <summary>
+	/// After the game over screens are up, so that what listens to onShowInterstitial there sees it.
+	/// </summary>
+	void OnAfterGameOver()
 	{
-		HideBanner();
 		interstitialCounter++;
 		if (interstitialCounter % gameOversPerInterstitial == 0)
 		{

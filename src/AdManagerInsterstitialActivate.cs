@@ -10,6 +10,7 @@ public class AdManagerInsterstitialActivate : MonoBehaviour
 		// Subscribed only while enabled, so a disabled object never reacts to interstitials and
 		// the static event holds no stale handler.
 		AdManager.onShowInterstitial += OnShowInterstitial;
+		Hide();
 	}
 
 	private void OnDisable()

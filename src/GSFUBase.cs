@@ -92,7 +92,7 @@ public class GSFUBase : MonoBehaviour
 			if(elapsedTime >= maxWaitTime)
 			{
 				OnLoadDataFailed("Max wait time reached, connection aborted.");
-				break;
+				yield break;
 			}
             yield return null;         
         }
@@ -192,7 +192,7 @@ public class GSFUBase : MonoBehaviour
 			if(elapsedTime >= maxWaitTime)
 			{
 				OnSendDataFailed("Max wait time reached, connection aborted.");
-				break;
+				yield break;
 			}
 			yield return null;
 		}

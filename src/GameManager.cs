@@ -85,7 +85,14 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// The last frame of play: the clock shows zero before the game ends.
+	/// </summary>
 	void OnTimeLimitReached(Level level) {
+		GameTimer.gameTime = 0;
+		if (onGameTime != null) {
+			onGameTime(gameTime);
+		}
 		GameOver();
 	}
 

@@ -71,12 +71,12 @@ public class Player : MonoBehaviour {
 	}
 
 	void OnEnable() {
-		GameManager.onGameStart += OnGameStart;
+		Level.onLoading += OnGameStart;
 		GameManager.onGameResetAfter += LoadStats;
 	}
 
 	void OnDisable() {
-		GameManager.onGameStart -= OnGameStart;
+		Level.onLoading -= OnGameStart;
 		GameManager.onGameResetAfter -= LoadStats;
 	}
 
@@ -93,9 +93,10 @@ public class Player : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Everything starts again at each game start.
+	/// Everything starts again at each game start, as the level loads, before the game's screen
+	/// shows.
 	/// </summary>
-	void OnGameStart() {
+	void OnGameStart(Level level) {
 		transform.SetLocalY(0f);
 		launchSpeed = jumpSpeed;
 		speed = launchSpeed;

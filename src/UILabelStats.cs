@@ -47,7 +47,7 @@ public class UILabelStats : MonoBehaviour {
 			value = Player.totalFrontFlips.ToString();
 		} else if (stat == Stat.MaxHeight) {
 			// Max height is shown in metres with thousands separators.
-			value = Player.maxHeight.ToString("#,##") + "m";
+			value = Player.maxHeight.ToString("#,##0") + "m";
 		}
 		
 		label.text = value;

@@ -183,10 +183,10 @@ public class UIManager : IgnoreTimeScale {
 		// After exactly the third game the sign-in prompt appears, with GameOver queued as the
 		// back target.
 		if (!PlayGameServicesX.isSignedIn() && cnt == 3) {
-			uiHistory.Add(UI.GameOver);
+			uiHistory.Insert(0, UI.GameOver);
 			ShowUI(UI.SignIn2);
 		} else if (!GameManager.IsRated() && GameManager.NetworkReachable() && (cnt == 23 || cnt == 39)) {
-			uiHistory.Add(UI.GameOver);
+			uiHistory.Insert(0, UI.GameOver);
 			ShowUI(UI.Rate);
 		} else {
 			ShowUI(UI.GameOver);	

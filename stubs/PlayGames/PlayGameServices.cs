@@ -39,6 +39,24 @@ public static class PlayGameServices
 		_achievements.Clear();
 	}
 
+	/// <summary>
+	/// For tests only: the achievement is unlocked on the service without this device hearing of
+	/// it, as when the player unlocked it on another device.
+	/// </summary>
+	public static void UnlockElsewhereForTest(string achievementId)
+	{
+		Achievement(achievementId).state = Unlocked;
+	}
+
+	/// <summary>
+	/// For tests only: the service answers a score load with a failure. The game asks for no load
+	/// (PlayGameServicesX.LoadLeaderboardData is empty), so nothing else raises it.
+	/// </summary>
+	public static void FailScoreLoadForTest(string leaderboardId)
+	{
+		GPGManager.RaiseLoadScoresFailed(leaderboardId, "load failed");
+	}
+
 	public static void authenticate()
 	{
 		_isSignedIn = true;

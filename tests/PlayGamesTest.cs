@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class PlayGamesTest : GameTest
+{
+	static string Pending(string board) { return PlayGameServicesX.instance.PendingKey(board); }
+
+	static int SignIns() { return GoogleAnalytics.instance.events.FindAll(e => e == "AuthenticationSucceeded").Count; }
+
+	[Fact]
+	public void ABestScoreWaitsForSignInAndTheLeaderboardsShowIt()
+	{
+		Do("click CloseAd", "click PlayFreestyle", "press FlipBack", "wait 0.65", "release FlipBack",
+			"wait 0.8", "press FlipFront", "wait 0.3", "release FlipFront", "wait 1.5");
+		Assert.Equal(5, SecuredPlayerPrefs.GetInt(Pending(PlayGameServicesX.leaderboard1), 0));
+
+		Do("click Menu");
+		Assert.True(Shown("SpecialSignIn"));
+		Do("click Leaderboards");
+		Assert.True(Shown("SignInMessage"));
+		Do("click SignInButton");
+		Assert.Equal(1, SignIns());
+		Assert.True(Shown("MainMenu"));
+		Assert.False(Shown("SignInMessage"));
+		Assert.Contains("Play Games: leaderboards: " + PlayGameServicesX.leaderboard1 + " 5", Device.lines);
+		Assert.False(SecuredPlayerPrefs.HasKey(Pending(PlayGameServicesX.leaderboard1)));
+		Assert.False(Shown("SpecialSignIn"));
+	}
+
+	[Fact]
+	public void APendingScoreStaysUntilTheServiceTakesItAndNoneIsSentWhileTesting()
+	{
+		string timed = Pending(PlayGameServicesX.leaderboard3);
+		GameManager.PlayGame(1, GameManager.GameMode.Timed);
+		Level.current.AddScore(3);
+		GameManager.GameOver();
+		Assert.Equal(3, SecuredPlayerPrefs.GetInt(timed, 0));
+		Assert.False(SecuredPlayerPrefs.HasKey(Pending(PlayGameServicesX.leaderboard1)));
+
+		GameManager.testing = true;
+		PlayGameServices.authenticate();
+		Assert.True(SecuredPlayerPrefs.HasKey(timed));
+		PlayGameServices.showLeaderboards();
+		Assert.Equal("Play Games: leaderboards: no scores", Device.lines[Device.lines.Count - 1]);
+
+		GameManager.testing = false;
+		PlayGameServicesX.instance.OnGameOver();
+		Assert.False(SecuredPlayerPrefs.HasKey(timed));
+		PlayGameServices.showLeaderboards();
+		Assert.Equal("Play Games: leaderboards: " + PlayGameServicesX.leaderboard3 + " 3", Device.lines[Device.lines.Count - 1]);
+	}
+
+	[Fact]
+	public void OnlyTheFirstSignInCountsAndAViewAskedForIsDroppedByAnotherMenu()
+	{
+		Do("click CloseAd", "click Leaderboards", "click SignInBack", "click Options", "click OptionsBack", "click SignIn");
+		Assert.Equal(1, SignIns());
+		Assert.DoesNotContain(Device.lines, l => l.StartsWith("Play Games: leaderboards"));
+
+		Do("click Options");
+		PlayGameServices.authenticate();
+		Engine.Run(0.6f);
+		Assert.Equal(1, SignIns());
+		Assert.True(Shown("OptionsBack"));
+	}
+
+	[Fact]
+	public void ResetSignsOutOnlyWhileTestingAndSigningOutStepsBack()
+	{
+		Do("click CloseAd", "click SignIn", "click Options");
+		GameManager.Reset();
+		Assert.True(PlayGameServices.isSignedIn());
+
+		GameManager.testing = true;
+		GameManager.Reset();
+		Engine.Run(0.6f);
+		Assert.False(PlayGameServices.isSignedIn());
+		Assert.False(PlayGameServicesX.isSignedIn2());
+		Assert.True(Shown("MainMenu"));
+		Assert.False(Shown("OptionsBack"));
+	}
+
+	[Fact]
+	public void ALeaderboardKeepsItsListsByBoardAndScopeUntilDeleted()
+	{
+		GameServicesLeaderboard board = new GameServicesLeaderboard("board", LeaderboardTimeScope.AllTime);
+		board.setPlayerIds(new List<string> { "a", "b" });
+		board.setPlayerNames(new List<string> { "Ann", "Bob" });
+		board.setPlayerScores(new List<int> { 9, 4 });
+
+		PlayGameServicesLeaderboard saved = new PlayGameServicesLeaderboard("board", LeaderboardTimeScope.Today);
+		saved.reload();
+		Assert.Equal(-1, saved.getPlayerScore(0));
+		saved.setCurrentTimeScope(LeaderboardTimeScope.AllTime);
+		Assert.Equal(new[] { "b", "Bob" }, new[] { saved.getPlayerId(1), saved.getPlayerName(1) });
+		Assert.Equal(4, saved.getPlayerScore(1));
+		Assert.Equal(2, saved.Count());
+
+		board.delete();
+		saved.reload();
+		Assert.Equal(new[] { "", "" }, new[] { saved.getPlayerId(0), saved.getPlayerName(0) });
+		Assert.Equal(-1, saved.getPlayerScore(0));
+	}
+
+	[Fact]
+	public void TheCurrentLeaderboardSwitchesButNotWhileScoresLoad()
+	{
+		PlayGameServicesX services = PlayGameServicesX.instance;
+		services.SetCurrentLeadboard(PlayGameServicesX.leaderboard2, LeaderboardTimeScope.Today);
+		Assert.Equal(PlayGameServicesX.leaderboard2, services.CurrenLeaderboard().LeaderboardId());
+
+		services.LoadLeaderboardData();
+		services.SetCurrentLeadboard(PlayGameServicesX.leaderboard3, LeaderboardTimeScope.Today);
+		services.SetCurrentLeadboard(LeaderboardTimeScope.AllTime, false);
+		PlayGameServices.FailScoreLoadForTest(PlayGameServicesX.leaderboard2);
+		Assert.Equal(PlayGameServicesX.leaderboard2, services.CurrenLeaderboard().LeaderboardId());
+		Assert.Equal(LeaderboardTimeScope.Today, services.CurrenLeaderboard().TimeScope());
+
+		services.SetCurrentLeadboard(LeaderboardTimeScope.AllTime, false);
+		Assert.Equal(LeaderboardTimeScope.AllTime, services.CurrenLeaderboard().TimeScope());
+	}
+}
