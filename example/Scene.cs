@@ -233,6 +233,7 @@ public static class Scene
 		ui.uiQuit = Quit(uiRoot);
 		ui.uiNoConnection = Dialog(uiRoot, "NoConnection", "No connection. Please check your network.");
 		ui.uiUpgade = Dialog(uiRoot, "Upgrade", "Remove the ads and unlock all modes.");
+		UIEventListener.Get(Button("Buy", ui.uiUpgade)).onClick = go => BillingManager.instance.PurchaseProduct(BillingManager.Product.nonConsumable1);
 		ui.uiHelp = Tutorial(uiRoot);
 		hovel.HovelAdWindow = HovelWindow(uiRoot);
 	}

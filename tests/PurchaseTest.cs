@@ -31,8 +31,7 @@ public class PurchaseTest : GameTest
 		Assert.True(Shown("Upgrade"));
 
 		GoogleIAB.MarkPaidForTest(BillingManager.nonConsumable1);
-		BillingManager.instance.PurchaseProduct(BillingManager.Product.nonConsumable1);
-		Do("wait 1");
+		Do("click Buy");
 		Assert.Contains("Google Play: purchase of trampoline.nonconsumable1 succeeded", Device.lines);
 		Assert.True(GameManager.instance.AdsRemoved());
 		Assert.True(GameManager.IsFullVersion());
@@ -61,8 +60,7 @@ public class PurchaseTest : GameTest
 	[Fact]
 	public void UnpaidPurchasesGrantNothingAndAFailedNonConsumableAsksForTheInventory()
 	{
-		Do("click CloseAd", "click Options");
-		BillingManager.instance.PurchaseProduct(BillingManager.Product.nonConsumable1);
+		Do("click CloseAd", "click SignIn", "click SpecialUpgrade", "click Buy");
 		Assert.Equal(1, inventories);
 		BillingManager.instance.PurchaseProduct(BillingManager.Product.consumable1);
 		Assert.Equal(1, inventories);
@@ -76,6 +74,6 @@ public class PurchaseTest : GameTest
 		Assert.Equal(4, Device.lines.FindAll(line => line.StartsWith("Google Play: purchase of") && line.EndsWith("failed")).Count);
 		Assert.False(GameManager.instance.AdsRemoved());
 		Assert.False(GameManager.IsFullVersion());
-		Assert.True(Shown("Options"));
+		Assert.True(Shown("Upgrade") && Shown("Buy"));
 	}
 }

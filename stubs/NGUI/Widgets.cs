@@ -54,6 +54,26 @@ public class IgnoreTimeScale : MonoBehaviour
 	}
 }
 
+/// <summary>Forwards a click on its object to the delegate a script hands it.</summary>
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void VoidDelegate(GameObject go);
+
+	public VoidDelegate onClick;
+
+	void OnClick()
+	{
+		if (onClick != null)
+			onClick(gameObject);
+	}
+
+	public static UIEventListener Get(GameObject go)
+	{
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		return listener != null ? listener : go.AddComponent<UIEventListener>();
+	}
+}
+
 public static class NGUITools
 {
 	public static float soundVolume = 1f;
