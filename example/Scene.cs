@@ -177,6 +177,8 @@ public static class Scene
 		GameObject cameraObject = Obj("GameCamera", null, true, "MainCamera");
 		cameraObject.transform.localPosition = new Vector3(0f, 5f, -10f);
 		Camera camera = Add<Camera>(cameraObject);
+		Add<AudioSource>(cameraObject);
+		Add<SoundSFX>(cameraObject);
 		camera.orthographicSize = 5f;
 		Add<GameCamera>(cameraObject);
 		SmoothFollow follow = Add<SmoothFollow>(cameraObject);
@@ -524,6 +526,7 @@ public static class Scene
 		GameObject back = Button("OptionsBack", options);
 		ShowMenu(back, UIManager.UI.Previous);
 		Add<AudioSource>(back);
+		Add<SoundSFX>(back);
 		Add<UIButtonSFX>(back).audioClips = new List<AudioClip> { Clip("tap1"), Clip("tap2") };
 
 		GameObject characters = Obj("Characters", options);

@@ -21,7 +21,7 @@ public class SoundTest : GameTest
 		Do("release Music", "release Vibrate", "click Sound");
 		Assert.DoesNotContain("On(", Screen());
 		Assert.False(Source("Atmos").isPlaying);
-		Assert.Equal(0f, Source("SFX").volume);
+		Assert.Equal(0f, Source("GameCamera").volume);
 
 		Dispose();
 		Scene.Build();
@@ -30,10 +30,13 @@ public class SoundTest : GameTest
 		Do("click CloseAd", "click Options");
 		Assert.DoesNotContain("On(", Screen());
 		Assert.False(Source("Music").isPlaying);
-		Do("click OptionsBack", "click PlayFreestyle", "press FlipFront", "wait 0.3", "release FlipFront", "wait 2");
+		Do("click OptionsBack", "click PlayFreestyle");
+		NextLanding();
+		Do("press FlipBack", "wait 0.65", "release FlipBack");
+		Assert.Equal(5, NextLanding().rating);
+		Do("press FlipFront", "wait 0.3", "release FlipFront", "wait 2");
 		Assert.Contains("[GameOver]", Screen());
-		Assert.DoesNotContain("Sound: get-ready", Device.lines);
-		Assert.DoesNotContain("Sound: click", Device.lines);
+		Assert.Equal(new[] { "Sound: game-over" }, Device.lines.FindAll(line => line.StartsWith("Sound:")));
 		Assert.DoesNotContain("The device vibrates.", Device.lines);
 
 		Device.lines.Clear();
@@ -41,7 +44,11 @@ public class SoundTest : GameTest
 		Assert.Equal("Sound: music (looping)", Device.lines[0]);
 		Assert.Equal("Sound: crowd-ambience (looping)", Device.lines[1]);
 		Assert.Matches("^Sound: tap[12]$", Device.lines[2]);
-		Assert.Equal(1f, Source("SFX").volume);
+		Do("click PlayFreestyle");
+		NextLanding();
+		Land("FlipBack", 0.65f);
+		Assert.Matches("^Sound: whoosh[12]$", Device.lines[0]);
+		Assert.Contains("Sound: bounce", Device.lines);
 	}
 
 	[Fact]

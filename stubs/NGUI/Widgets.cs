@@ -78,11 +78,21 @@ public static class NGUITools
 {
 	public static float soundVolume = 1f;
 
-	/// <summary>Plays the clip once, over what plays; a silent one is not heard.</summary>
+	/// <summary>
+	/// Plays the clip once, over what plays, on the AudioSource beside the listener (the main
+	/// camera), added when it has none; a silent one is not heard.
+	/// </summary>
 	public static void PlaySound(AudioClip clip, float volume, float pitch)
 	{
-		if (clip != null && volume * soundVolume > 0.01f)
-			Device.Show("Sound: " + clip.name);
+		volume *= soundVolume;
+		Camera listener = Camera.main;
+		if (clip == null || volume <= 0.01f || listener == null)
+			return;
+		AudioSource source = listener.GetComponent<AudioSource>();
+		if (source == null)
+			source = listener.gameObject.AddComponent<AudioSource>();
+		source.pitch = pitch;
+		source.PlayOneShot(clip, volume);
 	}
 }
 
