@@ -92,6 +92,7 @@ public class RemoteConfigTest : GameTest, IClassFixture<SheetServerProcess>
 
 	[Theory]
 	[InlineData("no server", "Connection error after", "Connection error after")]
+	[InlineData("offline", "Connection error after", "Connection error after")]
 	[InlineData("no answer", "Max wait time reached", "Max wait time reached")]
 	[InlineData("wrong key", "Connection error: Incorrect Password.", "Connection error: Incorrect Password.")]
 	[InlineData("no sheet", "Data error: could not parse retrieved data as json.", null)]
@@ -106,6 +107,7 @@ public class RemoteConfigTest : GameTest, IClassFixture<SheetServerProcess>
 			string url = fault == "no server" ? "http://127.0.0.1:" + FreePort() + "/"
 				: fault == "no answer" ? "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/" : server;
 			config.androidWebApp = new GSFUData { url = url, sheetKey = fault == "wrong key" ? "guess" : Scene.sheetKey, sheetName = fault == "no sheet" ? "Missing" : Scene.sheetName };
+			Do(fault == "offline" ? "offline" : "online");
 			config.LoadData();
 			config.SaveData("SHOW_PROMO", "false");
 			Until(() => failures > 0 && sendFailures + sent > 0);
@@ -118,6 +120,7 @@ public class RemoteConfigTest : GameTest, IClassFixture<SheetServerProcess>
 			Assert.Equal(0, loaded);
 			Assert.True(Shown("Promo"));
 
+			Do("online");
 			config.androidWebApp = new GSFUData { url = server, sheetKey = Scene.sheetKey, sheetName = Scene.sheetName };
 			config.LoadData();
 			Until(() => loaded == 1);

@@ -1,7 +1,7 @@
 // Stand-in for the remote-config spreadsheet web app that GSFUBase calls:
 // GET url?ssid=K&sheet=S&action=GetData|SetData on a loopback port.
-// GetData answers the rows of sheet S under key K as a JSON array of {"key","value"} objects, or an
-// HTML error page, as the web app's host does, when the key holds no sheet S;
+// GetData answers the rows of sheet S under key K as a JSON array of {"key","value"} objects, or a
+// plain-text line when the key holds no sheet S;
 // SetData answers "RCVD OK" and stores nothing; an unknown key answers "Incorrect Password." as a JSON string.
 // Usage: SheetServer [port] [data file]; or SHEET_SERVER_PORT / SHEET_SERVER_DATA (defaults 8765, sheets.json beside the program).
 
@@ -84,8 +84,7 @@ public static class Program
 
 		if (sheet == null || !sheets.TryGetProperty(sheet, out JsonElement sheetRows))
 		{
-			// The web app's script fails on a sheet it cannot open, and its host answers with an error page.
-			Send(context.Response, 200, "text/html", "<!DOCTYPE html><html><head><title>Error</title></head><body>TypeError: Cannot read property \"getDataRange\" of null (sheet " + WebUtility.HtmlEncode(sheet) + ").</body></html>");
+			Send(context.Response, 200, "text/plain", "No sheet named " + sheet + " is held under this key.");
 			return;
 		}
 

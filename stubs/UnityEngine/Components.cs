@@ -145,7 +145,10 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			request = Get(url);
+			if (Application.internetReachability == NetworkReachability.NotReachable)
+				request = Task.FromException<string>(new HttpRequestException("No network: the device is offline."));
+			else
+				request = Get(url);
 		}
 
 		static async Task<string> Get(string url)
