@@ -146,6 +146,11 @@ public static class Program
 			if (buttons.Count > 0)
 				text.AppendLine("    buttons: " + string.Join(" ", buttons));
 		}
+		Camera view = Camera.main;
+		Vector3 cursor = UnityEngine.Object.FindObjectOfType<InputCursor>().transform.position;
+		if (Mathf.Abs(cursor.x - view.transform.position.x) <= view.orthographicSize * view.aspect + 0.01f
+			&& Mathf.Abs(cursor.y - view.transform.position.y) <= view.orthographicSize + 0.01f)
+			text.AppendLine(string.Format("Cursor: {0:F1}, {1:F1}", cursor.x, cursor.y));
 		if (GameManager.IsGameActive())
 		{
 			Transform player = Player.instance.transform;

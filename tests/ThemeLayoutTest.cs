@@ -25,10 +25,12 @@ public class ThemeLayoutTest : GameTest
 		Transform cursor = Find("Cursor").transform, camera = Find("GameCamera").transform;
 		Do("touch 720 1280");
 		At(camera.position.x + 2.8125f, camera.position.y + 5f, cursor);
+		Assert.Contains("Cursor: 2.8, " + (camera.position.y + 5f).ToString("F1"), Screen());
 		Do("touch 0 640");
 		At(camera.position.x - 2.8125f, camera.position.y, cursor);
 		Do("untouch", "wait 1");
 		Assert.Equal(-3000f, cursor.position.x);
+		Assert.DoesNotContain("Cursor:", Screen());
 
 		UILabel title = Find("Title").GetComponent<UILabel>();
 		for (int i = 0; i < 40 && title.enabled; i++)
