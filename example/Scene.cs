@@ -228,11 +228,16 @@ public static class Scene
 		ui.uiGamePause = GamePause(uiRoot);
 		ui.uiGameOver = GameOver(uiRoot);
 		ui.uiOptions = Options(uiRoot, hovel);
-		ui.uiSignIn = SignIn(uiRoot, "SignIn", "Sign in to play Arcade and to keep your scores.");
-		ui.uiSignIn2 = SignIn(uiRoot, "SignIn2", "Sign in to keep your scores on the leaderboards.");
-		ui.uiRate = Rate(uiRoot);
-		ui.uiRate2 = Rate2(uiRoot);
-		ui.uiQuit = Quit(uiRoot);
+		ui.uiSignIn = Dialog(uiRoot, "SignIn", "Sign in to play Arcade and to keep your scores.");
+		Add<UIButtonSignIn>(Button("SignInButton", ui.uiSignIn));
+		ui.uiSignIn2 = Dialog(uiRoot, "SignIn2", "Sign in to keep your scores on the leaderboards.");
+		Add<UIButtonSignIn>(Button("SignIn2Button", ui.uiSignIn2));
+		ui.uiRate = Dialog(uiRoot, "Rate", "Enjoying the game? Please rate it!", "RateLater", UIManager.UI.Rate2);
+		Add<UIButtonRate>(Button("RateNow", ui.uiRate));
+		ui.uiRate2 = Dialog(uiRoot, "Rate2", "Rate it now or later?");
+		Add<UIButtonAskForReview>(Button("AskForReview", ui.uiRate2));
+		ui.uiQuit = Dialog(uiRoot, "Quit", "Quit the game?", "QuitNo", UIManager.UI.MainMenu);
+		Add<UIButtonQuit>(Button("QuitYes", ui.uiQuit));
 		ui.uiNoConnection = Dialog(uiRoot, "NoConnection", "No connection. Please check your network.");
 		ui.uiUpgade = Dialog(uiRoot, "Upgrade", "Remove the ads and unlock all modes.");
 		UIEventListener.Get(Button("Buy", ui.uiUpgade)).onClick = go => BillingManager.instance.PurchaseProduct(BillingManager.Product.nonConsumable1);
@@ -509,7 +514,6 @@ public static class Scene
 		AdManagerInsterstitialActivate afterAd = Add<AdManagerInsterstitialActivate>(Obj("AfterAdSwitch", over));
 		afterAd.insterstitialEnabled = Label("AfterAd", over, "Thanks for watching!").gameObject;
 		afterAd.insterstitialDisabled = Label("NoAd", over, "Well played!").gameObject;
-		afterAd.insterstitialEnabled.SetActive(false);
 		return over;
 	}
 
@@ -544,47 +548,12 @@ public static class Scene
 		return options;
 	}
 
-	static GameObject SignIn(GameObject root, string name, string message)
-	{
-		GameObject signIn = Screen(root, name);
-		Label(name + "Message", signIn, message);
-		Add<UIButtonSignIn>(Button(name + "Button", signIn));
-		ShowMenu(Button(name + "Back", signIn), UIManager.UI.Previous);
-		return signIn;
-	}
-
-	static GameObject Rate(GameObject root)
-	{
-		GameObject rate = Screen(root, "Rate");
-		Label("RateMessage", rate, "Enjoying the game? Please rate it!");
-		Add<UIButtonRate>(Button("RateNow", rate));
-		ShowMenu(Button("RateLater", rate), UIManager.UI.Rate2);
-		return rate;
-	}
-
-	static GameObject Rate2(GameObject root)
-	{
-		GameObject rate = Screen(root, "Rate2");
-		Label("Rate2Message", rate, "Rate it now or later?");
-		Add<UIButtonAskForReview>(Button("AskForReview", rate));
-		ShowMenu(Button("Rate2Back", rate), UIManager.UI.Previous);
-		return rate;
-	}
-
-	static GameObject Quit(GameObject root)
-	{
-		GameObject quit = Screen(root, "Quit");
-		Label("QuitMessage", quit, "Quit the game?");
-		Add<UIButtonQuit>(Button("QuitYes", quit));
-		ShowMenu(Button("QuitNo", quit), UIManager.UI.MainMenu);
-		return quit;
-	}
-
-	static GameObject Dialog(GameObject root, string name, string message)
+	/// <summary>A screen with its message and a button that leaves it, by default back to the previous screen.</summary>
+	static GameObject Dialog(GameObject root, string name, string message, string back = null, UIManager.UI backTo = UIManager.UI.Previous)
 	{
 		GameObject dialog = Screen(root, name);
 		Label(name + "Message", dialog, message);
-		ShowMenu(Button(name + "Back", dialog), UIManager.UI.Previous);
+		ShowMenu(Button(back ?? name + "Back", dialog), backTo);
 		return dialog;
 	}
 

@@ -9,7 +9,7 @@ public class Leaderboard {
 	public delegate void OnBestScoreUpdateHandler(Leaderboard leaderboard);
 	public static event OnBestScoreUpdateHandler onBestScoreUpdate;
 
-	public string name;
+	string name;
 
 	public Leaderboard(string name) {
 		this.name = name;

@@ -216,7 +216,7 @@ public class Player : MonoBehaviour {
 	/// The landing for a turn of the given degrees (back positive): the nearest whole flips, and
 	/// one star less for each step off upright. Points are flips times stars.
 	/// </summary>
-	public static JumpInfo Rate(float degrees, float step) {
+	static JumpInfo Rate(float degrees, float step) {
 		JumpInfo jump = new JumpInfo();
 		float turned = Mathf.Abs(degrees);
 		jump.flips = Mathf.RoundToInt(turned / 360f);

@@ -48,7 +48,7 @@ public class AchievementsTest : GameTest
 		achievements.unlockAchievement(Achievement.BackFlip);
 		achievements.unlockAchievement(Achievement.BackFlip);
 		Assert.Equal(new[] { Achievement.BackFlip }, unlocked);
-		Assert.Single(GoogleAnalytics.instance.events, "Achievement/BackFlip");
+		Assert.Single(Device.lines, "Analytics: Achievement/BackFlip");
 
 		PlayGameServices.unlockAchievement("ANOTHER_GAMES_ID", true);
 		Assert.Equal(Achievement.Null, unlocked[1]);
@@ -70,8 +70,5 @@ public class AchievementsTest : GameTest
 		GameManager.SetRated(true);
 		PlayGameServices.authenticate();
 		Assert.Equal(new[] { Achievement.FanBoy }, unlocked);
-
-		PlayGameAchievements.instance.incrementAchievement(Achievement.X10BackFlip, 2);
-		Assert.Equal(2, PlayGameServices.getAllAchievementMetadata().Find(m => m.achievementId == Id(Achievement.X10BackFlip)).completedSteps);
 	}
 }

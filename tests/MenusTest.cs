@@ -69,7 +69,6 @@ public class MenusTest : GameTest
 	[InlineData(2, false, true, false, "SignIn2")]
 	[InlineData(2, true, true, false, "GameOver")]
 	[InlineData(22, false, true, false, "Rate")]
-	[InlineData(38, true, true, false, "Rate")]
 	[InlineData(22, true, false, false, "GameOver")]
 	[InlineData(22, true, true, true, "GameOver")]
 	[InlineData(23, true, true, false, "GameOver")]

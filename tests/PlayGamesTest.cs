@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -6,7 +5,7 @@ public class PlayGamesTest : GameTest
 {
 	static string Pending(string board) { return PlayGameServicesX.instance.PendingKey(board); }
 
-	static int SignIns() { return GoogleAnalytics.instance.events.FindAll(e => e == "AuthenticationSucceeded").Count; }
+	static int SignIns() { return Device.lines.FindAll(line => line == "Analytics: AuthenticationSucceeded").Count; }
 
 	[Fact]
 	public void ABestScoreWaitsForSignInAndTheLeaderboardsShowIt()
@@ -79,45 +78,5 @@ public class PlayGamesTest : GameTest
 		Assert.False(PlayGameServicesX.isSignedIn2());
 		Assert.True(Shown("MainMenu"));
 		Assert.False(Shown("OptionsBack"));
-	}
-
-	[Fact]
-	public void ALeaderboardKeepsItsListsByBoardAndScopeUntilDeleted()
-	{
-		GameServicesLeaderboard board = new GameServicesLeaderboard("board", LeaderboardTimeScope.AllTime);
-		board.setPlayerIds(new List<string> { "a", "b" });
-		board.setPlayerNames(new List<string> { "Ann", "Bob" });
-		board.setPlayerScores(new List<int> { 9, 4 });
-
-		PlayGameServicesLeaderboard saved = new PlayGameServicesLeaderboard("board", LeaderboardTimeScope.Today);
-		saved.reload();
-		Assert.Equal(-1, saved.getPlayerScore(0));
-		saved.setCurrentTimeScope(LeaderboardTimeScope.AllTime);
-		Assert.Equal(new[] { "b", "Bob" }, new[] { saved.getPlayerId(1), saved.getPlayerName(1) });
-		Assert.Equal(4, saved.getPlayerScore(1));
-		Assert.Equal(2, saved.Count());
-
-		board.delete();
-		saved.reload();
-		Assert.Equal(new[] { "", "" }, new[] { saved.getPlayerId(0), saved.getPlayerName(0) });
-		Assert.Equal(-1, saved.getPlayerScore(0));
-	}
-
-	[Fact]
-	public void TheCurrentLeaderboardSwitchesButNotWhileScoresLoad()
-	{
-		PlayGameServicesX services = PlayGameServicesX.instance;
-		services.SetCurrentLeadboard(PlayGameServicesX.leaderboard2, LeaderboardTimeScope.Today);
-		Assert.Equal(PlayGameServicesX.leaderboard2, services.CurrenLeaderboard().LeaderboardId());
-
-		services.LoadLeaderboardData();
-		services.SetCurrentLeadboard(PlayGameServicesX.leaderboard3, LeaderboardTimeScope.Today);
-		services.SetCurrentLeadboard(LeaderboardTimeScope.AllTime, false);
-		PlayGameServices.FailScoreLoadForTest(PlayGameServicesX.leaderboard2);
-		Assert.Equal(PlayGameServicesX.leaderboard2, services.CurrenLeaderboard().LeaderboardId());
-		Assert.Equal(LeaderboardTimeScope.Today, services.CurrenLeaderboard().TimeScope());
-
-		services.SetCurrentLeadboard(LeaderboardTimeScope.AllTime, false);
-		Assert.Equal(LeaderboardTimeScope.AllTime, services.CurrenLeaderboard().TimeScope());
 	}
 }

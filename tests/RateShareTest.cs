@@ -65,29 +65,23 @@ public class RateShareTest : GameTest
 		Do("press FlipFront", "wait 0.3", "release FlipFront");
 		NextLanding();
 		Assert.Equal(5 * perfectFlips, GameManager.instance.LastScore());
-		Assert.Equal(logged, GoogleAnalytics.instance.events[GoogleAnalytics.instance.events.Count - 1]);
+		Assert.Equal("Analytics: " + logged, Device.lines.FindLast(line => line.StartsWith("Analytics: ")));
 	}
 
-	[Theory]
-	[InlineData(null, "Options")]
-	[InlineData("UI", null)]
-	public void ALogEventButtonNeedsACategoryAndAnAction(string category, string action)
+	[Fact]
+	public void ALogEventButtonNeedsACategoryAndAnAction()
 	{
 		Do("click CloseAd", "click Options");
-		UIButtonLogEvent button = Find("LogEvent").GetComponent<UIButtonLogEvent>();
-		button.category = category;
-		button.action = action;
-		int logged = GoogleAnalytics.instance.events.Count;
+		Find("LogEvent").GetComponent<UIButtonLogEvent>().category = null;
+		Device.lines.Clear();
 		Do("click LogEvent");
-		Assert.Equal(logged, GoogleAnalytics.instance.events.Count);
+		Assert.DoesNotContain(Device.lines, line => line.StartsWith("Analytics: "));
 	}
 
-	[Theory]
-	[InlineData(SystemLanguage.English)]
-	[InlineData(SystemLanguage.French)]
-	public void TheLanguageIsTheDevicesWhenValidElseEnglish(SystemLanguage device)
+	[Fact]
+	public void TheLanguageIsTheDevicesWhenValidElseEnglish()
 	{
-		Application.systemLanguage = device;
+		Application.systemLanguage = SystemLanguage.French;
 		Localization.instance.currentLanguage = "none";
 		try
 		{

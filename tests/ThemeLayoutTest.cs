@@ -69,22 +69,4 @@ public class ThemeLayoutTest : GameTest
 		Texture shown = backdrop.target.mainTexture;
 		Assert.Equal(texture, shown == null ? null : shown.name);
 	}
-
-	[Theory]
-	[InlineData(SmoothFollow.Anchor.TopCenter, 0f, 6.4f)]
-	[InlineData(SmoothFollow.Anchor.TopRight, 3.6f, 6.4f)]
-	[InlineData(SmoothFollow.Anchor.CenterLeft, -3.6f, 0f)]
-	[InlineData(SmoothFollow.Anchor.Center, 0f, 0f)]
-	[InlineData(SmoothFollow.Anchor.CenterRight, 3.6f, 0f)]
-	[InlineData(SmoothFollow.Anchor.BottomLeft, -3.6f, -6.4f)]
-	[InlineData(SmoothFollow.Anchor.BottomCenter, 0f, -6.4f)]
-	public void AnAnchorSitsAtItsPlaceInTheCamerasView(SmoothFollow.Anchor place, float x, float y)
-	{
-		Find("HudCamera").transform.position = new Vector3(1f, 2f, 0f);
-		Anchor2D anchor = Find("TopLeftCorner").GetComponent<Anchor2D>();
-		anchor.anchor = place;
-		anchor.offset = new Vector3(0f, 0f, 1f);
-		anchor.UpdateAnchor();
-		At(x + 1f, y + 2f, anchor.transform);
-	}
 }

@@ -1,15 +1,9 @@
-// Stand-in for the Google Analytics plug-in: records each event and prints it as sent.
-using System.Collections.Generic;
+// Stand-in for the Google Analytics plug-in: prints each event as sent.
 using UnityEngine;
 
 public class GoogleAnalytics : MonoBehaviour
 {
 	public static GoogleAnalytics instance;
-
-	/// <summary>
-	/// Every event logged, e.g. "GameOver.Classic/12".
-	/// </summary>
-	public List<string> events = new List<string>();
 
 	void Awake()
 	{
@@ -34,7 +28,6 @@ public class GoogleAnalytics : MonoBehaviour
 
 	void Send(string e)
 	{
-		events.Add(e);
 		Device.Show("Analytics: " + e);
 	}
 }

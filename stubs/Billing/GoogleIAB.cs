@@ -1,8 +1,7 @@
 // Stand-in for the Google Play billing plug-in: the store's side of it. Nothing is ever paid
 // here, so the store answers unpaid (an empty inventory, purchases that fail) unless a test's
-// own call marks a product paid. A paid product can then be bought; a non-consumable one
-// (bought as such, or whose id says "nonconsumable") stays owned, so the inventory lists it and
-// a restore hands it back.
+// own call marks a product paid. A paid product can then be bought; a non-consumable one stays
+// owned, so the inventory lists it and a restore hands it back.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -79,7 +78,7 @@ public static class GoogleIAB
 			return error;
 		}
 
-		if((isNonConsumable || productId.Contains("nonconsumable")) && !_owned.Contains(productId))
+		if(isNonConsumable && !_owned.Contains(productId))
 			_owned.Add(productId);
 		Device.Show("Google Play: purchase of " + productId + " succeeded");
 		return null;

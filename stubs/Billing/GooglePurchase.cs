@@ -16,9 +16,4 @@ public class GooglePurchase
 		this.productId = productId;
 		this.purchaseState = purchaseState;
 	}
-
-	public override string ToString()
-	{
-		return "GooglePurchase " + productId + " (" + purchaseState + ")";
-	}
 }

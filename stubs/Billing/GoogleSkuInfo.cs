@@ -7,9 +7,4 @@ public class GoogleSkuInfo
 	{
 		this.productId = productId;
 	}
-
-	public override string ToString()
-	{
-		return "GoogleSkuInfo " + productId;
-	}
 }

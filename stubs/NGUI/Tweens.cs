@@ -13,8 +13,6 @@ public abstract class UITweener : IgnoreTimeScale
 	public float duration = 1f;
 	public bool ignoreTimeScale = true;
 
-	public float tweenFactor { get { return factor; } }
-
 	void Update()
 	{
 		float delta = ignoreTimeScale ? UpdateRealTimeDelta() : Time.deltaTime;

@@ -6,12 +6,11 @@ public static class GPGManager
 {
 	public static event Action<string> authenticationSucceededEvent;
 	public static event Action userSignedOutEvent;
-	// Nothing in the game asks for scores (LoadLeaderboardData is empty), so only a test raises a
-	// failed load, and nothing raises a succeeded one.
+	// Nothing in the game asks for scores (LoadLeaderboardData is empty), so nothing raises these.
 #pragma warning disable 0067
 	public static event Action<List<GPGScore>> loadScoresSucceededEvent;
-#pragma warning restore 0067
 	public static event Action<string, string> loadScoresFailedEvent;
+#pragma warning restore 0067
 	public static event Action<string, Dictionary<string, object>> submitScoreSucceededEvent;
 	public static event Action<string, string> submitScoreFailedEvent;
 	public static event Action<string, bool> unlockAchievementSucceededEvent;
@@ -26,12 +25,6 @@ public static class GPGManager
 	{
 		if(userSignedOutEvent != null)
 			userSignedOutEvent();
-	}
-
-	internal static void RaiseLoadScoresFailed(string leaderboardId, string error)
-	{
-		if(loadScoresFailedEvent != null)
-			loadScoresFailedEvent(leaderboardId, error);
 	}
 
 	internal static void RaiseSubmitScoreSucceeded(string leaderboardId, Dictionary<string, object> scoreReport)

@@ -48,15 +48,6 @@ public static class PlayGameServices
 		Achievement(achievementId).state = Unlocked;
 	}
 
-	/// <summary>
-	/// For tests only: the service answers a score load with a failure. The game asks for no load
-	/// (PlayGameServicesX.LoadLeaderboardData is empty), so nothing else raises it.
-	/// </summary>
-	public static void FailScoreLoadForTest(string leaderboardId)
-	{
-		GPGManager.RaiseLoadScoresFailed(leaderboardId, "load failed");
-	}
-
 	public static void authenticate()
 	{
 		_isSignedIn = true;

@@ -13,8 +13,6 @@ namespace UnityEngine
 		public static bool isDebugBuild = false;
 
 		public static void Log(object message) { output.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { output.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { output.WriteLine("Error: " + message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { output.WriteLine("Exception: " + exception); }
@@ -41,17 +39,11 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) { Set(key, "i" + value); }
-		public static void SetFloat(string key, float value) { Set(key, "f" + value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, "s" + value); }
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return values.TryGetValue(key, out string v) && v[0] == 'i' ? int.Parse(v.Substring(1)) : defaultValue;
-		}
-
-		public static float GetFloat(string key, float defaultValue = 0f)
-		{
-			return values.TryGetValue(key, out string v) && v[0] == 'f' ? float.Parse(v.Substring(1), System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
 		}
 
 		public static string GetString(string key, string defaultValue = "")

@@ -2,7 +2,7 @@
 // plainly: Awake and OnEnable as objects come alive, Start before the first Update, FixedUpdate
 // on a fixed step of scaled time, Update, Invoke, coroutines, LateUpdate. For the host (the
 // example and the tests) it offers only what they need: load and unload the scene, step frames,
-// press a key, move, press and release the pointer, pause the application.
+// press a key, press and release the pointer, pause the application.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -138,25 +138,9 @@ namespace UnityEngine
 			Deactivating(go);
 			foreach (Transform child in go.transform)
 				DestroyGameObject(child.gameObject);
-			foreach (Component c in go.components.ToArray())
-			{
-				if (c.awoken)
-					Call(c, "OnDestroy");
+			foreach (Component c in go.components)
 				c.destroyed = true;
-			}
 			go.destroyed = true;
-		}
-
-		internal static void DestroyComponent(Component c)
-		{
-			if (c.destroyed)
-				return;
-			if (c is Behaviour b && b.enabled && c.awoken && c.gameObject.activeInHierarchy)
-				Call(c, "OnDisable");
-			if (c.awoken)
-				Call(c, "OnDestroy");
-			c.destroyed = true;
-			c.gameObject.components.Remove(c);
 		}
 
 		static MethodInfo Find(Type type, string name, int count)
@@ -301,8 +285,7 @@ namespace UnityEngine
 				m.coroutines.Remove(co);
 				return;
 			}
-			WaitForSeconds wait = co.routine.Current as WaitForSeconds;
-			co.resumeTime = Time.time + (wait != null ? wait.seconds : 0.00001f);
+			co.resumeTime = Time.time + 0.00001f;
 		}
 
 		/// <summary>The back key or another key goes down for the next frame.</summary>
@@ -310,9 +293,6 @@ namespace UnityEngine
 
 		/// <summary>The pointer (a finger) goes down at a screen position, in pixels.</summary>
 		public static void PointerDown(Vector3 screenPosition) { Input.Pointer(screenPosition, true); }
-
-		/// <summary>The held pointer moves to a screen position.</summary>
-		public static void PointerMove(Vector3 screenPosition) { Input.Pointer(screenPosition, Input.GetMouseButton(0)); }
 
 		/// <summary>The pointer is lifted.</summary>
 		public static void PointerUp() { Input.Pointer(Input.mousePosition, false); }

@@ -33,18 +33,6 @@ namespace UnityEngine
 
 		public override string ToString() { return name; }
 
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject go)
-				Engine.DestroyGameObject(go);
-			else if (obj is Component c)
-				Engine.DestroyComponent(c);
-			else if (!ReferenceEquals(obj, null))
-				obj.destroyed = true;
-		}
-
-		public static void DontDestroyOnLoad(Object obj) { }
-
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			T[] found = FindObjectsOfType<T>();
@@ -76,8 +64,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -95,8 +81,6 @@ namespace UnityEngine
 		{
 			get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-
-		public bool CompareTag(string other) { return tag == other; }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -122,12 +106,6 @@ namespace UnityEngine
 				if (c is T t && !c.destroyed)
 					found.Add(t);
 			return found.ToArray();
-		}
-
-		public T GetComponentInChildren<T>()
-		{
-			T[] found = GetComponentsInChildren<T>();
-			return found.Length > 0 ? found[0] : default(T);
 		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -206,9 +184,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string other) { return owner.tag == other; }
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
@@ -233,8 +209,6 @@ namespace UnityEngine
 					Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return isEnabled && owner != null && owner.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -254,11 +228,7 @@ namespace UnityEngine
 			invocations.Add(new Engine.Invocation { method = methodName, time = Time.time + time, repeat = repeatRate });
 		}
 
-		public void CancelInvoke() { invocations.Clear(); }
-
 		public void CancelInvoke(string methodName) { invocations.RemoveAll(i => i.method == methodName); }
-
-		public bool IsInvoking(string methodName) { return invocations.Exists(i => i.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -267,10 +237,6 @@ namespace UnityEngine
 			Engine.Advance(this, coroutine);
 			return coroutine;
 		}
-
-		public void StopCoroutine(Coroutine coroutine) { coroutines.Remove(coroutine); }
-
-		public void StopAllCoroutines() { coroutines.Clear(); }
 	}
 
 	public class YieldInstruction { }
@@ -281,19 +247,10 @@ namespace UnityEngine
 		internal float resumeTime;
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-
 	public class ScriptableObject : Object { }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AddComponentMenu : Attribute

@@ -36,7 +36,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Menu }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
@@ -48,9 +48,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return pointerPosition; } }
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
 		public static bool GetMouseButton(int button) { return button == 0 && pointerHeld; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && pointerHeld && !pointerWas; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !pointerHeld && pointerWas; }
 
 		internal static void Press(KeyCode key) { pressed.Add(key); }
