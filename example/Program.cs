@@ -146,10 +146,10 @@ public static class Program
 			if (buttons.Count > 0)
 				text.AppendLine("    buttons: " + string.Join(" ", buttons));
 		}
-		Camera view = Camera.main;
+		Rect view = Camera.main.ViewableRect();
 		Vector3 cursor = UnityEngine.Object.FindObjectOfType<InputCursor>().transform.position;
-		if (Mathf.Abs(cursor.x - view.transform.position.x) <= view.orthographicSize * view.aspect + 0.01f
-			&& Mathf.Abs(cursor.y - view.transform.position.y) <= view.orthographicSize + 0.01f)
+		if (cursor.x >= view.x - 0.01f && cursor.x <= view.x + view.width + 0.01f
+			&& cursor.y >= view.y - 0.01f && cursor.y <= view.y + view.height + 0.01f)
 			text.AppendLine(string.Format("Cursor: {0:F1}, {1:F1}", cursor.x, cursor.y));
 		if (GameManager.IsGameActive())
 		{
