@@ -56,7 +56,7 @@ public class AdBannerFrameRateThreshold : MonoBehaviour
 	{
 		float _average = 0;
 		
-		foreach (int i in frames)
+		foreach (float i in frames)
 		{
 			_average += i;
 		}

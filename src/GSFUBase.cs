@@ -15,9 +15,9 @@ public class GSFUData
         return url + "?ssid=" + sheetKey + "&sheet=" + sheetName + "&action=GetData";
     }
 
-    public string SetDataUrl()
+    public string SetDataUrl(string key, string value)
     {
-        return url + "?ssid=" + sheetKey + "&sheet=" + sheetName + "&action=SetData";
+        return url + "?ssid=" + sheetKey + "&sheet=" + sheetName + "&action=SetData&key=" + Uri.EscapeDataString(key) + "&value=" + Uri.EscapeDataString(value);
     }
 }
 
@@ -164,13 +164,13 @@ public class GSFUBase : MonoBehaviour
 	public string SetUrl(string key, string value)
 	{
 		#if UNITY_EDITOR
-        return appleWebApp.SetDataUrl();
+        return appleWebApp.SetDataUrl(key, value);
 		#elif UNITY_IPHONE
-		return appleWebApp.SetDataUrl();
+		return appleWebApp.SetDataUrl(key, value);
 		#elif UNITY_ANDROID
-        return androidWebApp.SetDataUrl();
+        return androidWebApp.SetDataUrl(key, value);
 		#else
-		return appleWebApp.SetDataUrl();
+		return appleWebApp.SetDataUrl(key, value);
 		#endif
 	}
 	
@@ -219,6 +219,8 @@ public class GSFUBase : MonoBehaviour
 			}
 			yield break;
 		}
+
+		OnSendDataFailed("Data error: unexpected response: " + response);
 	}
 
 	public void OnSendDataFailed(String e)

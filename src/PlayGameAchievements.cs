@@ -165,6 +165,16 @@ public class PlayGameAchievements : MonoBehaviour {
 			GPGManager.unlockAchievementSucceededEvent += UnlockAchievementSucceededEvent;
 		}
 	}
+
+	void OnDestroy ()
+	{
+		if(instance == this)
+		{
+			GameManager.onGameOver -= UpdateAchievements;
+			GPGManager.authenticationSucceededEvent -= AuthenticationSucceeded;
+			GPGManager.unlockAchievementSucceededEvent -= UnlockAchievementSucceededEvent;
+		}
+	}
 	
 	public void reportAchievementFinished(string id)
 	{

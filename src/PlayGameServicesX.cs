@@ -190,8 +190,8 @@ public class PlayGameServicesX : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the local player's entries are copied into the per-mode best scores; scores beyond int
-	/// range are truncated by the cast.
+	/// Every entry goes to the current leaderboard; only the local player's are copied into the
+	/// per-mode best scores. Scores beyond int range are truncated by the cast.
 	/// </summary>
 	private void loadScoresSucceededEvent( List<GPGScore> scores ) {
 		List<int> scoreList = new List<int>();
@@ -200,13 +200,15 @@ public class PlayGameServicesX : MonoBehaviour {
 		GPGPlayerInfo localPlayer = PlayGameServices.getLocalPlayerInfo();
 
 		foreach( GPGScore score in scores ) {
+			scoreList.Add((int)score.value);
+			playerIdList.Add(score.playerId);
+			playerNameList.Add(score.displayName);
 			if(score.playerId == localPlayer.playerId) {
 				SaveBestScore(score.leaderboardId, (int)score.value);
 			}
 		}
 
-		// The lists are never filled here, so the current leaderboard keeps its earlier players
-		// and scores.
+		// An empty list leaves the current leaderboard with its earlier players and scores.
 		if(playerIdList.Count != 0) {
 			_currentLeaderboard.setPlayerIds(playerIdList);
 			_currentLeaderboard.setPlayerNames(playerNameList);

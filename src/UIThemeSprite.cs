@@ -28,9 +28,8 @@ public class UIThemeSprite : MonoBehaviour {
 			Color newColor = Theme.current.Get(label);
 			if (useTargetAlpha)
 			{
-				// Alpha is read from the renderer's colour but written to its material, so the two
-				// tints combine.
-				newColor = new Color(newColor.r, newColor.g, newColor.b, target.color.a);
+				// Keeps the material's own alpha.
+				newColor = new Color(newColor.r, newColor.g, newColor.b, target.material.color.a);
 			}
 			// Accessing material gives this renderer its own material instance.
 			target.material.color = newColor;

@@ -100,8 +100,8 @@ public class UITweenGameObject : IgnoreTimeScale {
 	
 	public void ShowGameObject (GameObject obj) {
 		// Already active objects are skipped, so repeated calls do not restart the tween or the
-		// timer.
-		if (!obj.activeSelf) {
+		// timer, unless a hide is still pending: that hide is dropped and the object shown again.
+		if (!obj.activeSelf || hideGameObjects.Remove(obj)) {
 			showGameObjects.Add(obj);
 			obj.SetActive(true);
 			

@@ -28,6 +28,10 @@ public class MenusTest : GameTest
 		Do("wait 5", "click Pause", "click PauseRetry");
 		Assert.Contains("GameTime: 60", Screen());
 		Assert.True(GameManager.IsGameModeTimed() && GameManager.IsGameActive() && !GameManager.IsPaused());
+		UITweenGameObject.instance.HideGameObject(Find("Hint"));
+		UITweenGameObject.instance.ShowGameObject(Find("Hint"));
+		Do("wait 0.5");
+		Assert.True(Shown("Hint"));
 
 		Do("click Pause", "click PauseQuit");
 		Assert.StartsWith("[MainMenu]", Screen());

@@ -74,9 +74,15 @@ public class SoundTest : GameTest
 		Assert.Equal(new[] { "Sound: bounce", "The device vibrates.", "Sound: new-best", "Sound: game-over" }, Device.lines.GetRange(0, 4));
 		Assert.Equal(0.8f, Source("Music").volume);
 
+		GameObject soundManager = Find("SoundManager");
+		soundManager.SetActive(false);
 		Do("wait 1", "click Retry");
 		NextLanding();
 		Land("FlipBack", 0.65f);
 		Assert.Contains("Sound: milestone", Device.lines);
+		Assert.DoesNotContain("Sound: bounce", Device.lines);
+		soundManager.SetActive(true);
+		Land("FlipBack", 0.65f);
+		Assert.Single(Device.lines.FindAll(line => line == "Sound: bounce"));
 	}
 }

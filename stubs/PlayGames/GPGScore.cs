@@ -2,6 +2,7 @@
 public class GPGScore
 {
 	public string playerId;
+	public string displayName;
 	public string leaderboardId;
 	public long value;
 }

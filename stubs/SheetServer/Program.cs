@@ -1,8 +1,8 @@
 // Stand-in for the remote-config spreadsheet web app that GSFUBase calls:
-// GET url?ssid=K&sheet=S&action=GetData|SetData on a loopback port.
+// GET url?ssid=K&sheet=S&action=GetData|SetData (SetData with &key=...&value=...) on a loopback port.
 // GetData answers the rows of sheet S under key K as a JSON array of {"key","value"} objects, or a
 // plain-text line when the key holds no sheet S;
-// SetData answers "RCVD OK" and stores nothing; an unknown key answers "Incorrect Password." as a JSON string.
+// SetData answers "RCVD OK" and stores nothing, or a bad request without a key and a value; an unknown key answers "Incorrect Password." as a JSON string.
 // Usage: SheetServer [port] [data file]; or SHEET_SERVER_PORT / SHEET_SERVER_DATA (defaults 8765, sheets.json beside the program).
 
 using System;
@@ -78,6 +78,11 @@ public static class Program
 
 		if (action == "SetData")
 		{
+			if (string.IsNullOrEmpty(query["key"]) || query["value"] == null)
+			{
+				Send(context.Response, 400, "text/plain", "Bad request: SetData needs a key and a value.");
+				return;
+			}
 			Send(context.Response, 200, "text/plain", "RCVD OK");
 			return;
 		}
