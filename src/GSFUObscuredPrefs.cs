@@ -25,8 +25,7 @@ public class GSFUObscuredPrefs : GSFUConfig
 		{
 			if(Debug.isDebugBuild)
 				Debug.Log("Setting Variable: " + key + " " + value);
-			bool isBool;
-			ObscuredPlayerPrefs.SetString(key, value, isBool = true);
+			ObscuredPlayerPrefs.SetString(key, value, true);
 		}
 	}
 }

@@ -39,9 +39,7 @@ public class LocalyticsX : MonoBehaviour
 	{
  		int score = GameManager.instance.Score();
 		string metricsScore = Trim(score.ToString());
-		string metricsHeight = Trim(Player.maxHeight.ToString());
 
-		Dictionary<string, string> attributes = new Dictionary<string, string>();
 		string eventName = "GameOver."+GameManager.GetGameMode();
 		GoogleAnalytics.instance.LogEvent(eventName, metricsScore);
 	}

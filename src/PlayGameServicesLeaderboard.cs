@@ -118,7 +118,6 @@ public class PlayGameServicesLeaderboard
 
 	public string getKey(string leaderboardId, string timeScope, string valueScope)
 	{
-		string rString = "PlayGameService.Leaderboard." + leaderboardId + "." + timeScope + "." + valueScope;
-		return rString;
+		return "PlayGameService.Leaderboard." + leaderboardId + "." + timeScope + "." + valueScope;
 	}
 }

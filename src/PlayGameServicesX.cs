@@ -122,8 +122,6 @@ public class PlayGameServicesX : MonoBehaviour {
 	}
 
 	public void LoadAllLocalLeaderboardData() {
-		bool load_local = true;
-		bool load_online = false;
 	}
 
 	/// <summary>
@@ -131,8 +129,6 @@ public class PlayGameServicesX : MonoBehaviour {
 	/// loadScoresFailedEvent or loadScoresSucceededEvent clears it.
 	/// </summary>
 	public void LoadLeaderboardData() {
-		bool load_local = true;
-		bool load_online = false;
 		_isLoadingLeaderboard = true;
 		if(onLoadScoresStarted != null) {
 			onLoadScoresStarted.Invoke();

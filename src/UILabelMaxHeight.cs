@@ -14,8 +14,7 @@ public class UILabelMaxHeight : MonoBehaviour
 	/// </summary>
 	void OnEnable ()
 	{
-		UILabel _label;
-		_label = GetComponent<UILabel>();
+		UILabel _label = GetComponent<UILabel>();
 
 		if (_label != null)
 		{
