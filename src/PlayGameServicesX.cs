@@ -347,7 +347,7 @@ public class PlayGameServicesX : MonoBehaviour {
 		if(SecuredPlayerPrefs.HasKey(PendingKey(id))) {
 			int score = SecuredPlayerPrefs.GetInt(PendingKey(id), 0);
 			if(GameManager.testing==false) {
-				PlayGameServices.submitScore(id, (long)score);
+				PlayGameServices.submitScore(id, score);
 			}
 		}
 	}

@@ -9,7 +9,7 @@ public class UIButtonPlaySound : MonoBehaviour {
 		// Plays on press down only, and only while the SFX option is on.
 		if (audioSource != null && isDown && OptionManager.Get(OptionManager.Option.SFX))
 		{
-			AudioSourceExtension.PlayClip(audioSource, audioClip);
+			audioSource.PlayClip(audioClip);
 		}
 	}
 }

@@ -14,7 +14,7 @@ public class UILabelStats : MonoBehaviour {
 		TotalFrontFlips = 5,
 	}
 	
-	public UILabelStats.Stat stat;
+	public Stat stat;
 
 	void OnEnable () {
 		UpdateLabel();

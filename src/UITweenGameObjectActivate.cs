@@ -14,7 +14,7 @@ public class UITweenGameObjectActivate : MonoBehaviour {
 	}
 	
 	public GameObject target;
-	public UITweenGameObjectActivate.Action action;
+	public Action action;
 
 	/// <summary>
 	/// True shows the target, false hides it.
