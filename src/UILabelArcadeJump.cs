@@ -46,16 +46,16 @@ public class UILabelArcadeJump : MonoBehaviour
 		}
 	}
 
-	void SetLabel (JumpInfo JumpInfo)
+	void SetLabel (JumpInfo jumpInfo)
 	{
 		if (label == null)
 		{
 			label = GetComponent<UILabel>();
 		}
 
-		string _label = JumpInfo.flips.ToString();
+		string _label = jumpInfo.flips.ToString();
 		
-		if (JumpInfo.isBackFlip)
+		if (jumpInfo.isBackFlip)
 		{
 			_label += " Back flip";
 		}else
@@ -63,7 +63,7 @@ public class UILabelArcadeJump : MonoBehaviour
 			_label += " Front flip";
 		}
 		
-		if (JumpInfo.flips > 1)
+		if (jumpInfo.flips > 1)
 		{
 			_label += "s";
 		}

@@ -12,10 +12,10 @@ public class UITweenGameObject : IgnoreTimeScale {
 	private static List<GameObject> showGameObjects = new List<GameObject>();
 	
 	private  bool invokeEnabled = false;
-	private float invokeDuration = 0f;
+	private float invokeTime = 0f;
 	
 	private  bool invokeEnabled2 = false;
-	private float invokeDuration2 = 0f;
+	private float invokeTime2 = 0f;
 
 	private bool ignoreTimeScale = true;
 
@@ -44,20 +44,20 @@ public class UITweenGameObject : IgnoreTimeScale {
 		// Real time by default so transitions finish while the game is paused.
 		float dt = ignoreTimeScale ? UpdateRealTimeDelta() : Time.deltaTime;
 		
-		invokeDuration += dt;
+		invokeTime += dt;
 		// Hidden objects are deactivated only after 0.3 seconds, letting their fade-out tween
 		// play.
-		if (invokeDuration > 0.3f && invokeEnabled) {
+		if (invokeTime > 0.3f && invokeEnabled) {
 			
 			OnHideFinished();
 			
 			invokeEnabled = false;
 		}
 		
-		invokeDuration2 += dt;
+		invokeTime2 += dt;
 		// Colliders of shown objects are re-enabled 0.3 seconds after the last show, so clicks
 		// cannot land mid-transition.
-		if (invokeDuration2 > 0.3f && invokeEnabled2) {
+		if (invokeTime2 > 0.3f && invokeEnabled2) {
 			
 			OnShowFinished();
 			
@@ -108,7 +108,7 @@ public class UITweenGameObject : IgnoreTimeScale {
 			// Each new show restarts the shared timer, so one batch of collider enables covers all
 			// pending objects.
 			invokeEnabled2 = true;
-			invokeDuration2 = 0f;
+			invokeTime2 = 0f;
 			
 			List<Collider> colliders = FindColliders(obj);
 			foreach (Collider c in colliders) {
@@ -129,7 +129,7 @@ public class UITweenGameObject : IgnoreTimeScale {
 			hideGameObjects.Add(obj);
 			
 			invokeEnabled = true;
-			invokeDuration = 0f;
+			invokeTime = 0f;
 			
 			List<Collider> colliders = FindColliders(obj);
 			foreach (Collider c in colliders) {
