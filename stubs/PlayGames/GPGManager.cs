@@ -6,7 +6,7 @@ public static class GPGManager
 {
 	public static event Action<string> authenticationSucceededEvent;
 	public static event Action userSignedOutEvent;
-	// Nothing in the game asks for scores (LoadLeaderboardData is empty), so nothing raises these.
+	// Nothing in the game asks for scores (LoadLeaderboardData asks the service for nothing), so nothing raises these.
 #pragma warning disable 0067
 	public static event Action<List<GPGScore>> loadScoresSucceededEvent;
 	public static event Action<string, string> loadScoresFailedEvent;
